@@ -124,7 +124,7 @@ internal partial class FormResult : Form
                     sb.AppendLine($"\t\t\u3000{grepCondition.Keywords[i]}");
                 }
             }
-            sb.AppendLine($"キーワード検索方式\t：{(grepCondition.SearchMode == GrepCondition.KeywordSearchMode.OR ? "OR検索" : "AND検索")}");
+            sb.AppendLine($"キーワード検索方式\t：{(grepCondition.SearchMode == GrepCondition.KeywordSearchMode.Or ? "OR検索" : "AND検索")}");
         }
         else
         {
