@@ -32,7 +32,7 @@ namespace AlmeRio.Common
 
                 foreach (string file in files)
                 {
-                    IEnumerable<string> lines = File.ReadLines(file);
+                    IEnumerable<string> lines = File.ReadLines(file, grepCondition.Encoding);
 
                     foreach (string line in lines)
                     {

@@ -136,6 +136,7 @@ namespace AlmeRio.Forms
             DateTimeCharCountTextBox.Name = "DateTimeCharCountTextBox";
             DateTimeCharCountTextBox.Size = new Size(56, 23);
             DateTimeCharCountTextBox.TabIndex = 11;
+            DateTimeCharCountTextBox.KeyPress += PositionTextBox_KeyPress;
             // 
             // DateTimeCharCountLabel
             // 
@@ -152,6 +153,7 @@ namespace AlmeRio.Forms
             FromPositionTextBox.Name = "FromPositionTextBox";
             FromPositionTextBox.Size = new Size(56, 23);
             FromPositionTextBox.TabIndex = 9;
+            FromPositionTextBox.KeyPress += PositionTextBox_KeyPress;
             // 
             // FromPositionLabel
             // 

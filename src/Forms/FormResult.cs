@@ -443,9 +443,10 @@ internal partial class FormResult : Form
         }
 
         StringComparison comparisonType = _formSearch.MatchCase ? StringComparison.Ordinal : StringComparison.OrdinalIgnoreCase;
-        // With no current cell this is -1: a downward search starts at row 0 and an upward search
+        bool exactMatch = _formSearch.ExactMatch;
+        // With no cell selected this is -1: a downward search starts at row 0 and an upward search
         // reports no match at once.
-        int currentRow = ResultDataGridView.CurrentCell?.RowIndex ?? -1;
+        int currentRow = ResultDataGridView.SelectedCells.Count > 0 ? ResultDataGridView.CurrentCell?.RowIndex ?? -1 : -1;
 
         if (isDown)
         {
@@ -453,7 +454,7 @@ internal partial class FormResult : Form
             {
                 string? message = ResultDataGridView.Rows[r].Cells["Message"].Value?.ToString();
                 // A null cell value makes the comparison false, so such rows are skipped.
-                if (message?.IndexOf(searchText, comparisonType) >= 0)
+                if (exactMatch ? string.Equals(message, searchText, comparisonType) : message?.IndexOf(searchText, comparisonType) >= 0)
                 {
                     SelectRow(r);
                     return;
@@ -465,7 +466,7 @@ internal partial class FormResult : Form
             for (int r = currentRow - 1; r >= 0; r--)
             {
                 string? message = ResultDataGridView.Rows[r].Cells["Message"].Value?.ToString();
-                if (message?.IndexOf(searchText, comparisonType) >= 0)
+                if (exactMatch ? string.Equals(message, searchText, comparisonType) : message?.IndexOf(searchText, comparisonType) >= 0)
                 {
                     SelectRow(r);
                     return;

@@ -17,6 +17,11 @@ namespace AlmeRio.Forms
         public bool MatchCase => MatchCaseCheckBox.Checked;
 
         /// <summary>
+        /// 完全一致のみ
+        /// </summary>
+        public bool ExactMatch => ExactMatchCheckBox.Checked;
+
+        /// <summary>
         /// 次を検索
         /// </summary>
         public event EventHandler SearchDown;
