@@ -1,3 +1,4 @@
+using System.Collections.Concurrent;
 using System.Reflection;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -31,15 +32,36 @@ internal sealed class TempFolder : IDisposable
     }
 }
 
-/// <summary>Runs form code on its own STA thread and reaches the forms' private members.</summary>
+/// <summary>
+/// Runs form code on one STA thread kept for all tests (Mono's WinForms posts async continuations
+/// to the first UI thread), and reaches the forms' private members.
+/// </summary>
 internal static class Ui
 {
     private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
 
+    private static readonly BlockingCollection<Action> Work = StartThread();
+
+    private static BlockingCollection<Action> StartThread()
+    {
+        var work = new BlockingCollection<Action>();
+        var thread = new Thread(() =>
+        {
+            foreach (var action in work.GetConsumingEnumerable())
+            {
+                action();
+            }
+        }) { IsBackground = true };
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        return work;
+    }
+
     public static void Run(Action action)
     {
         Exception? error = null;
-        var thread = new Thread(() =>
+        using var done = new ManualResetEventSlim();
+        Work.Add(() =>
         {
             try { action(); }
             catch (Exception ex) { error = ex; }
@@ -49,11 +71,10 @@ internal static class Ui
                 {
                     form.Dispose();
                 }
+                done.Set();
             }
         });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
+        done.Wait();
         if (error != null)
         {
             throw new Exception("UI thread failed", error);
