@@ -448,13 +448,18 @@ internal partial class FormResult : Form
         // reports no match at once.
         int currentRow = ResultDataGridView.SelectedCells.Count > 0 ? ResultDataGridView.CurrentCell?.RowIndex ?? -1 : -1;
 
+        bool IsMatch(int r)
+        {
+            string? message = ResultDataGridView.Rows[r].Cells["Message"].Value?.ToString();
+            // A null cell value makes the comparison false, so such rows are skipped.
+            return exactMatch ? string.Equals(message, searchText, comparisonType) : message?.IndexOf(searchText, comparisonType) >= 0;
+        }
+
         if (isDown)
         {
             for (int r = currentRow + 1; r < ResultDataGridView.Rows.Count; r++)
             {
-                string? message = ResultDataGridView.Rows[r].Cells["Message"].Value?.ToString();
-                // A null cell value makes the comparison false, so such rows are skipped.
-                if (exactMatch ? string.Equals(message, searchText, comparisonType) : message?.IndexOf(searchText, comparisonType) >= 0)
+                if (IsMatch(r))
                 {
                     SelectRow(r);
                     return;
@@ -465,8 +470,7 @@ internal partial class FormResult : Form
         {
             for (int r = currentRow - 1; r >= 0; r--)
             {
-                string? message = ResultDataGridView.Rows[r].Cells["Message"].Value?.ToString();
-                if (exactMatch ? string.Equals(message, searchText, comparisonType) : message?.IndexOf(searchText, comparisonType) >= 0)
+                if (IsMatch(r))
                 {
                     SelectRow(r);
                     return;
