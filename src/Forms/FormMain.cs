@@ -235,8 +235,9 @@ namespace AlmeRio.Forms
                     DataTimeCheckBox.Checked,
                     FromDataTimePicker.Value,
                     ToDateTimePicker.Value,
-                    int.Parse(FromPositionTextBox.Text),
-                    int.Parse(DateTimeCharCountTextBox.Text),
+                    // An empty or invalid box keeps the saved value; the check below reports it.
+                    int.TryParse(FromPositionTextBox.Text, out var savedStartIndex) ? savedStartIndex : _saveDataManager.DateTimeStartIndex,
+                    int.TryParse(DateTimeCharCountTextBox.Text, out var savedLength) ? savedLength : _saveDataManager.DateTimeLength,
                     KeywordCheckBox.Checked,
                     KeywordTextBox.Text,
                     OrRadioButton.Checked ? GrepCondition.KeywordSearchMode.Or : GrepCondition.KeywordSearchMode.And);

@@ -236,6 +236,13 @@ internal partial class FormResult : Form
     /// <returns>タスク</returns>
     private async Task ShowSaveFileDialog()
     {
+        // While a save is still writing, another one is not started: both would share _cts and the
+        // busy flag.
+        if (IsBackGroundProcessing)
+        {
+            return;
+        }
+
         try
         {
             using (var dialog = new SaveFileDialog())
@@ -250,7 +257,11 @@ internal partial class FormResult : Form
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
                     SetGuidance("検索結果保存中...");
-                    await SaveResult(dialog.FileName);
+                    // No completion box follows a save that failed or was cancelled.
+                    if (!await SaveResult(dialog.FileName))
+                    {
+                        return;
+                    }
                     // Cleared before the completion box so the status text is gone while the box
                     // is shown.
                     SetGuidance("");
@@ -269,8 +280,8 @@ internal partial class FormResult : Form
     /// 保存処理
     /// </summary>
     /// <param name="fileName">ファイル名（フルパス）</param>
-    /// <returns>タスク</returns>
-    private async Task SaveResult(string fileName)
+    /// <returns>保存できた場合：True / 失敗・中断した場合：False</returns>
+    private async Task<bool> SaveResult(string fileName)
     {
         // バックグラウンド処理開始
         IsBackGroundProcessing = true;
@@ -312,6 +323,7 @@ internal partial class FormResult : Form
                         }
                     }, _cts.Token);
                 }
+                return true;
             }
             catch (OperationCanceledException)
             {
@@ -337,6 +349,7 @@ internal partial class FormResult : Form
 
             SetGuidance("");
         }
+        return false;
     }
 
     /// <summary>

@@ -44,17 +44,21 @@ public class FormResultTests
     }
 
     [Fact]
-    public void SaveResult_WritesCsvInTheSearchEncoding()
+    public async Task SaveResult_WritesCsvInTheSearchEncoding()
     {
         using var folder = new TempFolder();
         var shiftJis = Encoding.GetEncoding("shift_jis");
         string file = Path.Combine(folder.Path, "result.csv");
+        Task<bool> save = null!;
         Ui.Run(() =>
         {
             var form = Show(shiftJis, "エラー a\"b,c", "plain");
-            var save = (Task)Ui.Call(form, "SaveResult", file)!;
+            save = (Task<bool>)Ui.Call(form, "SaveResult", file)!;
             Ui.PumpUntil(() => save.IsCompleted);
         });
+
+        // True is what lets the completion box follow.
+        Assert.True(await save);
 
         Assert.Equal(
             "日時,ファイル,内容\r\n2024/01/02 10:00:00,/logs/a.log,\"エラー a\"\"b,c\"\r\n2024/01/02 10:00:01,/logs/a.log,plain\r\n".Replace("\r\n", Environment.NewLine),
