@@ -42,12 +42,12 @@ namespace AlmeRio.Forms
             EncodingComboBox = new ComboBox();
             EncodingLabel = new Label();
             SearchExtensionTextBox = new TextBox();
-            DataTimeGroupBox = new GroupBox();
+            DateTimeGroupBox = new GroupBox();
             ToDateTimePicker = new DateTimePicker();
             ToLabel = new Label();
-            FromDataTimePicker = new DateTimePicker();
+            FromDateTimePicker = new DateTimePicker();
             FromLabel = new Label();
-            DataTimeCheckBox = new CheckBox();
+            DateTimeCheckBox = new CheckBox();
             KeywordGroupBox = new GroupBox();
             AndRadioButton = new RadioButton();
             OrRadioButton = new RadioButton();
@@ -56,7 +56,7 @@ namespace AlmeRio.Forms
             KeywordCheckBox = new CheckBox();
             ExecButton = new Button();
             GeneralGroupBox.SuspendLayout();
-            DataTimeGroupBox.SuspendLayout();
+            DateTimeGroupBox.SuspendLayout();
             KeywordGroupBox.SuspendLayout();
             SuspendLayout();
             // 
@@ -195,20 +195,20 @@ namespace AlmeRio.Forms
             SearchExtensionTextBox.TabIndex = 4;
             SearchExtensionTextBox.Leave += SearchExtensionTextBox_Leave;
             // 
-            // DataTimeGroupBox
+            // DateTimeGroupBox
             // 
-            DataTimeGroupBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            DataTimeGroupBox.Controls.Add(ToDateTimePicker);
-            DataTimeGroupBox.Controls.Add(ToLabel);
-            DataTimeGroupBox.Controls.Add(FromDataTimePicker);
-            DataTimeGroupBox.Controls.Add(FromLabel);
-            DataTimeGroupBox.Controls.Add(DataTimeCheckBox);
-            DataTimeGroupBox.Location = new Point(12, 212);
-            DataTimeGroupBox.Name = "DataTimeGroupBox";
-            DataTimeGroupBox.Size = new Size(545, 113);
-            DataTimeGroupBox.TabIndex = 12;
-            DataTimeGroupBox.TabStop = false;
-            DataTimeGroupBox.Text = "日時範囲";
+            DateTimeGroupBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            DateTimeGroupBox.Controls.Add(ToDateTimePicker);
+            DateTimeGroupBox.Controls.Add(ToLabel);
+            DateTimeGroupBox.Controls.Add(FromDateTimePicker);
+            DateTimeGroupBox.Controls.Add(FromLabel);
+            DateTimeGroupBox.Controls.Add(DateTimeCheckBox);
+            DateTimeGroupBox.Location = new Point(12, 212);
+            DateTimeGroupBox.Name = "DateTimeGroupBox";
+            DateTimeGroupBox.Size = new Size(545, 113);
+            DateTimeGroupBox.TabIndex = 12;
+            DateTimeGroupBox.TabStop = false;
+            DateTimeGroupBox.Text = "日時範囲";
             // 
             // ToDateTimePicker
             // 
@@ -229,15 +229,15 @@ namespace AlmeRio.Forms
             ToLabel.Text = "終了日時(&T)";
             ToLabel.TextAlign = ContentAlignment.MiddleLeft;
             // 
-            // FromDataTimePicker
+            // FromDateTimePicker
             // 
-            FromDataTimePicker.CustomFormat = "yyyy/MM/dd HH:mm";
-            FromDataTimePicker.Format = DateTimePickerFormat.Custom;
-            FromDataTimePicker.Location = new Point(109, 48);
-            FromDataTimePicker.Name = "FromDataTimePicker";
-            FromDataTimePicker.ShowUpDown = true;
-            FromDataTimePicker.Size = new Size(145, 23);
-            FromDataTimePicker.TabIndex = 15;
+            FromDateTimePicker.CustomFormat = "yyyy/MM/dd HH:mm";
+            FromDateTimePicker.Format = DateTimePickerFormat.Custom;
+            FromDateTimePicker.Location = new Point(109, 48);
+            FromDateTimePicker.Name = "FromDateTimePicker";
+            FromDateTimePicker.ShowUpDown = true;
+            FromDateTimePicker.Size = new Size(145, 23);
+            FromDateTimePicker.TabIndex = 15;
             // 
             // FromLabel
             // 
@@ -248,15 +248,15 @@ namespace AlmeRio.Forms
             FromLabel.Text = "開始日時(&F)";
             FromLabel.TextAlign = ContentAlignment.MiddleLeft;
             // 
-            // DataTimeCheckBox
+            // DateTimeCheckBox
             // 
-            DataTimeCheckBox.Location = new Point(10, 22);
-            DataTimeCheckBox.Name = "DataTimeCheckBox";
-            DataTimeCheckBox.Size = new Size(160, 23);
-            DataTimeCheckBox.TabIndex = 13;
-            DataTimeCheckBox.Text = "日時範囲を使用する(&U)";
-            DataTimeCheckBox.UseVisualStyleBackColor = true;
-            DataTimeCheckBox.CheckedChanged += DataTimeCheckBox_CheckedChanged;
+            DateTimeCheckBox.Location = new Point(10, 22);
+            DateTimeCheckBox.Name = "DateTimeCheckBox";
+            DateTimeCheckBox.Size = new Size(160, 23);
+            DateTimeCheckBox.TabIndex = 13;
+            DateTimeCheckBox.Text = "日時範囲を使用する(&U)";
+            DateTimeCheckBox.UseVisualStyleBackColor = true;
+            DateTimeCheckBox.CheckedChanged += DateTimeCheckBox_CheckedChanged;
             // 
             // KeywordGroupBox
             // 
@@ -346,7 +346,7 @@ namespace AlmeRio.Forms
             ClientSize = new Size(569, 522);
             Controls.Add(ExecButton);
             Controls.Add(KeywordGroupBox);
-            Controls.Add(DataTimeGroupBox);
+            Controls.Add(DateTimeGroupBox);
             Controls.Add(GeneralGroupBox);
             Font = new Font("Yu Gothic UI", 9F, FontStyle.Regular, GraphicsUnit.Point, 128);
             Icon = (Icon)resources.GetObject("$this.Icon");
@@ -356,7 +356,7 @@ namespace AlmeRio.Forms
             FormClosing += FormMain_FormClosing;
             GeneralGroupBox.ResumeLayout(false);
             GeneralGroupBox.PerformLayout();
-            DataTimeGroupBox.ResumeLayout(false);
+            DateTimeGroupBox.ResumeLayout(false);
             KeywordGroupBox.ResumeLayout(false);
             KeywordGroupBox.PerformLayout();
             ResumeLayout(false);
@@ -370,9 +370,9 @@ namespace AlmeRio.Forms
         private Label SearchExtensionLabel;
         private CheckBox SubDirCheckBox;
         private GroupBox GeneralGroupBox;
-        private GroupBox DataTimeGroupBox;
-        private CheckBox DataTimeCheckBox;
-        private DateTimePicker FromDataTimePicker;
+        private GroupBox DateTimeGroupBox;
+        private CheckBox DateTimeCheckBox;
+        private DateTimePicker FromDateTimePicker;
         private Label FromLabel;
         private DateTimePicker ToDateTimePicker;
         private Label ToLabel;

@@ -73,7 +73,7 @@ namespace AlmeRio.Forms
                 MinimumSize = Size;
 
                 // 日時範囲
-                DataTimeCheckBox.Checked = true;
+                DateTimeCheckBox.Checked = true;
                 // キーワード検索
                 KeywordCheckBox.Checked = true;
 
@@ -116,7 +116,7 @@ namespace AlmeRio.Forms
                 ToDateTimePicker.Value = DateTime.Now;
 
                 // 開始日時を今日にしておく
-                FromDataTimePicker.Value = DateTime.Now;
+                FromDateTimePicker.Value = DateTime.Now;
 
                 SearchDirTextBox.Text = @"C:\Users\exampleuser\Desktop";
                 SearchExtensionTextBox.Text = ".txt";
@@ -124,7 +124,7 @@ namespace AlmeRio.Forms
                 // an actual change and raises CheckedChanged. That event disables the controls in
                 // each group, which keeps the enabled state in line with the check box from the
                 // start.
-                DataTimeCheckBox.Checked = false;
+                DateTimeCheckBox.Checked = false;
                 KeywordCheckBox.Checked = false;
                 FromPositionTextBox.Text = "0";
                 DateTimeCharCountTextBox.Text = "19";
@@ -153,8 +153,8 @@ namespace AlmeRio.Forms
             EncodingComboBox.SelectedItem = _saveDataManager.EncodingName;
 
             // 日時範囲
-            DataTimeCheckBox.Checked = _saveDataManager.UseDateTimeFilter;
-            FromDataTimePicker.Value = _saveDataManager.From;
+            DateTimeCheckBox.Checked = _saveDataManager.UseDateTimeFilter;
+            FromDateTimePicker.Value = _saveDataManager.From;
             ToDateTimePicker.Value = _saveDataManager.To;
             FromPositionTextBox.Text = _saveDataManager.DateTimeStartIndex.ToString();
             DateTimeCharCountTextBox.Text = _saveDataManager.DateTimeLength.ToString();
@@ -176,18 +176,18 @@ namespace AlmeRio.Forms
         /// 必須化制御用イベント
         /// 日時必須化
         /// </summary>
-        private void DataTimeCheckBox_CheckedChanged(object sender, EventArgs e)
+        private void DateTimeCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             // 必須化対象を有効化・無効化
-            foreach (Control control in DataTimeGroupBox.Controls)
+            foreach (Control control in DateTimeGroupBox.Controls)
             {
                 // The check box is skipped so that it stays enabled. If it were disabled too, the
                 // group could never be switched back on.
-                if (control.Name == nameof(DataTimeCheckBox))
+                if (control.Name == nameof(DateTimeCheckBox))
                 {
                     continue;
                 }
-                control.Enabled = DataTimeCheckBox.Checked;
+                control.Enabled = DateTimeCheckBox.Checked;
             }
         }
 
@@ -232,8 +232,8 @@ namespace AlmeRio.Forms
                     SubDirCheckBox.Checked,
                     SearchExtensionTextBox.Text,
                     EncodingComboBox.Text,
-                    DataTimeCheckBox.Checked,
-                    FromDataTimePicker.Value,
+                    DateTimeCheckBox.Checked,
+                    FromDateTimePicker.Value,
                     ToDateTimePicker.Value,
                     // An empty or invalid box keeps the saved value; the check below reports it.
                     int.TryParse(FromPositionTextBox.Text, out var savedStartIndex) ? savedStartIndex : _saveDataManager.DateTimeStartIndex,
@@ -282,8 +282,8 @@ namespace AlmeRio.Forms
                     SubDirCheckBox.Checked,
                     SearchExtensionTextBox.Text.Trim(),
                     _selectedEncoding,
-                    DataTimeCheckBox.Checked,
-                    RemoveDateTimeSeconds(FromDataTimePicker.Value),
+                    DateTimeCheckBox.Checked,
+                    RemoveDateTimeSeconds(FromDateTimePicker.Value),
                     RemoveDateTimeSeconds(ToDateTimePicker.Value),
                     dateTimeFromIndex,
                     dateTimeLength,
@@ -382,10 +382,10 @@ namespace AlmeRio.Forms
             }
 
             // 日時範囲が使用設定される場合、日時の前後関係が正しいか
-            if (DataTimeCheckBox.Checked)
+            if (DateTimeCheckBox.Checked)
             {
                 // 秒以下は使わない機能なので除外
-                var from = RemoveDateTimeSeconds(FromDataTimePicker.Value);
+                var from = RemoveDateTimeSeconds(FromDateTimePicker.Value);
                 var to = RemoveDateTimeSeconds(ToDateTimePicker.Value);
                 // Equal values are allowed, so a range that starts and ends in the same minute is
                 // valid.

@@ -22,7 +22,7 @@ public class FormMainTests
             Assert.Equal(Encoding.GetEncodings().Length, encodings.Items.Count);
             Assert.Equal(Encoding.UTF8.EncodingName, encodings.SelectedItem);
             Assert.Equal(Encoding.UTF8, Ui.Get<Encoding>(form, "_selectedEncoding"));
-            Assert.Equal(Control<CheckBox>(form, "DataTimeCheckBox").Checked, Control<DateTimePicker>(form, "FromDataTimePicker").Enabled);
+            Assert.Equal(Control<CheckBox>(form, "DateTimeCheckBox").Checked, Control<DateTimePicker>(form, "FromDateTimePicker").Enabled);
             Assert.Equal(Control<CheckBox>(form, "KeywordCheckBox").Checked, Control<TextBox>(form, "KeywordTextBox").Enabled);
         });
     }
@@ -47,7 +47,7 @@ public class FormMainTests
     {
         WithFormMain((form, _) =>
         {
-            foreach (var (checkBox, controls) in new[] { ("DataTimeCheckBox", new[] { "FromDataTimePicker", "ToDateTimePicker" }), ("KeywordCheckBox", new[] { "KeywordTextBox", "OrRadioButton", "AndRadioButton" }) })
+            foreach (var (checkBox, controls) in new[] { ("DateTimeCheckBox", new[] { "FromDateTimePicker", "ToDateTimePicker" }), ("KeywordCheckBox", new[] { "KeywordTextBox", "OrRadioButton", "AndRadioButton" }) })
             {
                 var box = Control<CheckBox>(form, checkBox);
                 box.Checked = true;
@@ -83,8 +83,8 @@ public class FormMainTests
             Control<TextBox>(form, "SearchDirTextBox").Text = Path.Combine(folder.Path, "missing");
             Control<TextBox>(form, "SearchExtensionTextBox").Text = " ";
             Control<TextBox>(form, "FromPositionTextBox").Text = "x";
-            Control<CheckBox>(form, "DataTimeCheckBox").Checked = true;
-            Control<DateTimePicker>(form, "FromDataTimePicker").Value = new DateTime(2024, 1, 2);
+            Control<CheckBox>(form, "DateTimeCheckBox").Checked = true;
+            Control<DateTimePicker>(form, "FromDateTimePicker").Value = new DateTime(2024, 1, 2);
             Control<DateTimePicker>(form, "ToDateTimePicker").Value = new DateTime(2024, 1, 1);
             Control<CheckBox>(form, "KeywordCheckBox").Checked = true;
             Control<TextBox>(form, "KeywordTextBox").Text = " \r\n\r\n";
@@ -112,7 +112,7 @@ public class FormMainTests
             folder.Write("b.log", "2024/01/02 10:00:01 WARN first\n");
             Control<TextBox>(form, "SearchDirTextBox").Text = folder.Path;
             Control<TextBox>(form, "SearchExtensionTextBox").Text = ".log";
-            Control<CheckBox>(form, "DataTimeCheckBox").Checked = false;
+            Control<CheckBox>(form, "DateTimeCheckBox").Checked = false;
             Control<CheckBox>(form, "KeywordCheckBox").Checked = true;
             Control<TextBox>(form, "KeywordTextBox").Text = "WARN";
             form.Show();
