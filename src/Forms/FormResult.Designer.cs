@@ -169,9 +169,9 @@ partial class FormResult
         MainMenuStrip = MenuStrip;
         Margin = new Padding(4);
         Name = "FormResult";
-        Text = "ForeResult";
+        Text = "FormResult";
         FormClosing += FormResult_FormClosing;
-        Load += ForeResult_Load;
+        Load += FormResult_Load;
         Shown += FormResult_Shown;
         KeyDown += FormResult_KeyDown;
         GrepConditionsGroupBox.ResumeLayout(false);

@@ -66,7 +66,7 @@ internal partial class FormResult : Form
     /// </summary>
     /// <param name="sender">object</param>
     /// <param name="e">EventArgs</param>
-    private void ForeResult_Load(object sender, EventArgs e)
+    private void FormResult_Load(object sender, EventArgs e)
     {
         //フォーム初期化
         Text = _title;
