@@ -153,7 +153,7 @@ namespace AlmeRio.Common
                 {
                     using StreamReader sr = new StreamReader(KEYWORDS_FILE_NAME);
                     // The whole file, newlines included, is kept as one string.
-                    Keywords = sr.ReadToEnd().ToString();
+                    Keywords = sr.ReadToEnd();
                 }
                 else
                 {
